@@ -17,13 +17,14 @@ public static class Player
 		return output.ToString();
 	}
 
-	/// <summary>Runs frames until the text shows, for at most the given seconds.</summary>
-	public static string WaitFor(string text, float seconds)
+	/// <summary>Runs frames until every text has shown, for at most the given seconds.</summary>
+	public static string WaitFor(float seconds, params string[] texts)
 	{
 		string seen = "";
-		for (float waited = 0f; waited < seconds && !seen.Contains(text); waited += 0.1f)
+		for (float waited = 0f; waited < seconds && !System.Array.TrueForAll(texts, seen.Contains); waited += 0.1f)
 			seen += Play("wait 0.1");
-		Assert.Contains(text, seen);
+		foreach (string text in texts)
+			Assert.Contains(text, seen);
 		return seen;
 	}
 
