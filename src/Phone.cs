@@ -88,6 +88,7 @@ public class Phone : MonoBehaviour {
 			if (timeRinging > maxTimeRinging) {
 				//If no one answers the phone the phone rings off
 				phone = PhoneState.Init;
+				hasRung = false;
 				audioSource.Stop();
 			}
 			break;
@@ -103,7 +104,7 @@ public class Phone : MonoBehaviour {
 
 	public void AnswerPhone() {
 		phone = PhoneState.Answered;
-		// Cleared here so the next call can ring again.
+		// Cleared here and when a call rings off, so the next call can ring again.
 		hasRung = false;
 		audioSource.Stop();
 	}
