@@ -4,11 +4,10 @@ using UnityEngine.SceneManagement;
 public class Scores : MonoBehaviour {
 
 	/// <summary>
-	/// Screen size is read once when the component is created. Later resolution changes are not
-	/// picked up.
+	/// Screen size is read once in Start. Later resolution changes are not picked up.
 	/// </summary>
-	float screen_width = Screen.width;
-	float screen_height = Screen.height;
+	float screen_width;
+	float screen_height;
 	
 	/// <summary>
 	/// This is the 4:3 reference aspect. The layout constants below are in a 2048x1536 reference
@@ -25,6 +24,12 @@ public class Scores : MonoBehaviour {
 	/// Row to highlight, from 1 to 10. It stays 0 when the score made no entry.
 	/// </summary>
 	private int currentScore;
+
+	void Start()
+	{
+		screen_width = Screen.width;
+		screen_height = Screen.height;
+	}
 
 	void Update()
 	{

@@ -7,8 +7,8 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class Settings : MonoBehaviour {
 
-	float screen_width = Screen.width;
-	float screen_height = Screen.height;
+	float screen_width;
+	float screen_height;
 	
 	float base_aspect_ratio = 1.3333334f;
 	float aspect_ratio;
@@ -84,6 +84,10 @@ public class Settings : MonoBehaviour {
 	
 	void Start ()
 	{
+		// The engine allows no screen read in a field initializer.
+		screen_width = Screen.width;
+		screen_height = Screen.height;
+		
 		//Set the font size according to actual resolution
 		myGuiSkin.label.fontSize = (int)screen_width * baseFontSize / 2048;
 		

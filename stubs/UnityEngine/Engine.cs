@@ -37,7 +37,10 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T c = new T();
+			T c;
+			Engine.constructing = true;
+			try { c = new T(); }
+			finally { Engine.constructing = false; }
 			c.gameObject = this;
 			components.Add(c);
 			if (c is MonoBehaviour b)
@@ -96,7 +99,7 @@ namespace UnityEngine
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<(MonoBehaviour b, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
 		internal static double time;
-		internal static bool tapped;
+		internal static bool tapped, constructing;
 		internal static float tapX, tapY;
 		internal static MonoBehaviour current;
 		static List<MonoBehaviour> toAwake;

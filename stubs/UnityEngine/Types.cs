@@ -118,10 +118,17 @@ namespace UnityEngine
 		public static float deltaTime;
 	}
 
+	/// <summary>As in the engine, the size can't be read while a component is constructed.</summary>
 	public static class Screen
 	{
-		public static int width = 1024;
-		public static int height = 768;
+		static int screenWidth = 1024, screenHeight = 768;
+
+		public static int width { get => Read(screenWidth); set => screenWidth = value; }
+		public static int height { get => Read(screenHeight); set => screenHeight = value; }
+
+		static int Read(int size) => Engine.constructing
+			? throw new System.InvalidOperationException("Screen read in a constructor or field initializer: read it in Awake or Start")
+			: size;
 	}
 
 	/// <summary>Kept in memory for the run.</summary>
