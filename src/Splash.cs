@@ -4,7 +4,6 @@ using UnityEngine.SceneManagement;
 public class Splash : MonoBehaviour {
 
 	private float timeToNextScene = 3.0f;
-	public Splash() {}
 
 	void Update () {
 		Invoke("NextScene", timeToNextScene);
