@@ -13,7 +13,7 @@ public class Scores : MonoBehaviour {
 	/// This is the 4:3 reference aspect. The layout constants below are in a 2048x1536 reference
 	/// space.
 	/// </summary>
-	float base_aspect_ratio = 1.3333334f;
+	float base_aspect_ratio = 4.0f / 3.0f;
 	float aspect_ratio;
 	int baseFontSize = 100;
 	
@@ -121,7 +121,7 @@ public class Scores : MonoBehaviour {
 		
 		// This offset centres a 4:3 layout on wider screens. At 1920x1080 the aspect is 1.778 and
 		// the 4:3 width is 1440, so the correction is (1920-1440)/2 = 240.
-		float screenCorrection = ((float)screen_width - ((float)screen_width * base_aspect_ratio / aspect_ratio)) / 2.0f;
+		float screenCorrection = (screen_width - (screen_width * base_aspect_ratio / aspect_ratio)) / 2.0f;
 		
 		// Base X values are right edges. Subtracting the width gives left edges, which are scaled
 		// by the 4:3 width (height*4/3) over 2048. At 1080 high: (600-400)*1440/2048 ≈ 140.6, plus

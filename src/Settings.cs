@@ -10,7 +10,7 @@ public class Settings : MonoBehaviour {
 	float screen_width;
 	float screen_height;
 	
-	float base_aspect_ratio = 1.3333334f;
+	float base_aspect_ratio = 4.0f / 3.0f;
 	float aspect_ratio;
 	int baseFontSize = 100;
 	
@@ -95,7 +95,7 @@ public class Settings : MonoBehaviour {
 		aspect_ratio = screen_width / screen_height;
 		
 		// Centres the 4:3 layout on wider screens. At 1920x1080 this is (1920-1440)/2 = 240.
-		screenCorrection = ((float)screen_width - ((float)screen_width * base_aspect_ratio / aspect_ratio)) / 2.0f;
+		screenCorrection = (screen_width - (screen_width * base_aspect_ratio / aspect_ratio)) / 2.0f;
 		
 		//CHECKBOX TEXT
 		checkboxTextWidth = checkboxTextBaseWidth * screen_height * base_aspect_ratio / 2048.0f;
