@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public enum DoorState {
-	Init = 00,
+	Init = 0,
 	Counting = 1,
 	Open = 2,
 	Answered = 3,

@@ -13,7 +13,7 @@ public class Phone : MonoBehaviour {
 	public AudioSource pointScoredAudioScource;
 
 	enum PhoneState {
-		Init = 00,
+		Init = 0,
 		Counting = 1,
 		Ringing = 2,
 		Answered = 3,
