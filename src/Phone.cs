@@ -20,7 +20,7 @@ public class Phone : MonoBehaviour {
 		Inactive = 4
 	};
 
-	PhoneState phone;
+	PhoneState phoneState;
 	float timeToNextPhone;
 	float timeRinging;
 	Animator anim;
@@ -37,7 +37,7 @@ public class Phone : MonoBehaviour {
 	}
 	
 	void Start () {
-		phone = PhoneState.Init;
+		phoneState = PhoneState.Init;
 		timeRinging = 0.0f;
 	}
 
@@ -51,11 +51,11 @@ public class Phone : MonoBehaviour {
 	}
 
 	private void UpdatePlay() {
-		switch(phone) {
+		switch(phoneState) {
 		case PhoneState.Init:
 			// The next call comes 5 to 15 seconds of play time after the previous one ends.
 			timeToNextPhone = Random.Range(5.0f, 15.0f);
-			phone = PhoneState.Counting;
+			phoneState = PhoneState.Counting;
 			anim.SetBool("Mail", false);
 			// The upper bound is excluded, so a call is worth 1 to 4 points. The label is set now,
 			// so it already shows the reward while ringing.
@@ -67,7 +67,7 @@ public class Phone : MonoBehaviour {
 			if(timeToNextPhone > 0.0f) {
 				timeToNextPhone -= Time.deltaTime;
 			} else {
-				phone = PhoneState.Ringing;
+				phoneState = PhoneState.Ringing;
 				timeRinging = 0.0f;
 			}
 			break;
@@ -87,7 +87,7 @@ public class Phone : MonoBehaviour {
 			timeRinging += Time.deltaTime;
 			if (timeRinging > maxTimeRinging) {
 				//If no one answers the phone the phone rings off
-				phone = PhoneState.Init;
+				phoneState = PhoneState.Init;
 				hasRung = false;
 				audioSource.Stop();
 			}
@@ -97,13 +97,13 @@ public class Phone : MonoBehaviour {
 			anim.SetBool("Mail", false);
 
 			pointScoredAudioScource.Play();
-			phone = PhoneState.Init;
+			phoneState = PhoneState.Init;
 			break;
 		}
 	}
 
 	public void AnswerPhone() {
-		phone = PhoneState.Answered;
+		phoneState = PhoneState.Answered;
 		// Cleared here and when a call rings off, so the next call can ring again.
 		hasRung = false;
 		audioSource.Stop();

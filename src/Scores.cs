@@ -23,7 +23,7 @@ public class Scores : MonoBehaviour {
 	/// <summary>
 	/// Row to highlight, from 1 to 10. It stays 0 when the score made no entry.
 	/// </summary>
-	private int currentScore;
+	private int currentScoreRow;
 
 	void Start()
 	{
@@ -40,65 +40,65 @@ public class Scores : MonoBehaviour {
 			if (GameState.Instance.GetScore() > PlayerPrefs.GetInt("score10"))
 			{	
 				PlayerPrefs.SetInt("score10", GameState.Instance.GetScore());
-				currentScore = 10;
+				currentScoreRow = 10;
 			}
 			// Each block compares a slot with the one above. It moves the new score up one place,
 			// so the score bubbles from slot 10 toward slot 1. Ties stay below the existing entry.
 			// For example, a table of 50,40,30... with a score of 45 ends with 45 in slot 2 and
-			// currentScore 2.
+			// currentScoreRow 2.
 			if (PlayerPrefs.GetInt("score10") > PlayerPrefs.GetInt("score09"))
 			{
 				PlayerPrefs.SetInt("score10", PlayerPrefs.GetInt("score09"));
 				PlayerPrefs.SetInt("score09", GameState.Instance.GetScore());
-				currentScore = 9;
+				currentScoreRow = 9;
 			}
 			if (PlayerPrefs.GetInt("score09") > PlayerPrefs.GetInt("score08"))
 			{
 				PlayerPrefs.SetInt("score09", PlayerPrefs.GetInt("score08"));
 				PlayerPrefs.SetInt("score08", GameState.Instance.GetScore());
-				currentScore = 8;
+				currentScoreRow = 8;
 			}
 			if (PlayerPrefs.GetInt("score08") > PlayerPrefs.GetInt("score07"))
 			{
 				PlayerPrefs.SetInt("score08", PlayerPrefs.GetInt("score07"));
 				PlayerPrefs.SetInt("score07", GameState.Instance.GetScore());
-				currentScore = 7;
+				currentScoreRow = 7;
 			}
 			if (PlayerPrefs.GetInt("score07") > PlayerPrefs.GetInt("score06"))
 			{
 				PlayerPrefs.SetInt("score07", PlayerPrefs.GetInt("score06"));
 				PlayerPrefs.SetInt("score06", GameState.Instance.GetScore());
-				currentScore = 6;
+				currentScoreRow = 6;
 			}
 			if (PlayerPrefs.GetInt("score06") > PlayerPrefs.GetInt("score05"))
 			{
 				PlayerPrefs.SetInt("score06", PlayerPrefs.GetInt("score05"));
 				PlayerPrefs.SetInt("score05", GameState.Instance.GetScore());
-				currentScore = 5;
+				currentScoreRow = 5;
 			}
 			if (PlayerPrefs.GetInt("score05") > PlayerPrefs.GetInt("score04"))
 			{
 				PlayerPrefs.SetInt("score05", PlayerPrefs.GetInt("score04"));
 				PlayerPrefs.SetInt("score04", GameState.Instance.GetScore());
-				currentScore = 4;
+				currentScoreRow = 4;
 			}
 			if (PlayerPrefs.GetInt("score04") > PlayerPrefs.GetInt("score03"))
 			{
 				PlayerPrefs.SetInt("score04", PlayerPrefs.GetInt("score03"));
 				PlayerPrefs.SetInt("score03", GameState.Instance.GetScore());
-				currentScore = 3;
+				currentScoreRow = 3;
 			}
 			if (PlayerPrefs.GetInt("score03") > PlayerPrefs.GetInt("score02"))
 			{
 				PlayerPrefs.SetInt("score03", PlayerPrefs.GetInt("score02"));
 				PlayerPrefs.SetInt("score02", GameState.Instance.GetScore());
-				currentScore = 2;
+				currentScoreRow = 2;
 			}
 			if (PlayerPrefs.GetInt("score02") > PlayerPrefs.GetInt("score01"))
 			{
 				PlayerPrefs.SetInt("score02", PlayerPrefs.GetInt("score01"));
 				PlayerPrefs.SetInt("score01", GameState.Instance.GetScore());
-				currentScore = 1;
+				currentScoreRow = 1;
 			}
 			// Leaving END here keeps the table from being re-sorted on the next frame.
 			GameState.Instance.SetState(State.SCORE_LOCAL);
@@ -133,7 +133,7 @@ public class Scores : MonoBehaviour {
 		float textLabelHeight = baseTextLabelHeight * screen_height / 1536.0f;
 		
 		//first row
-		if (currentScore == 1)
+		if (currentScoreRow == 1)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.2f, textLabelWidth, textLabelHeight), "1", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.2f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score01"), skinCurrentScore.GetStyle("Label"));
@@ -145,7 +145,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//second row
-		if (currentScore == 2)
+		if (currentScoreRow == 2)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.26f, textLabelWidth, textLabelHeight), "2", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.26f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score02"), skinCurrentScore.GetStyle("Label"));
@@ -157,7 +157,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//third row
-		if (currentScore == 3)
+		if (currentScoreRow == 3)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.32f, textLabelWidth, textLabelHeight), "3", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.32f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score03"), skinCurrentScore.GetStyle("Label"));
@@ -169,7 +169,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//fourth row
-		if (currentScore == 4)
+		if (currentScoreRow == 4)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.38f, textLabelWidth, textLabelHeight), "4", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.38f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score04"), skinCurrentScore.GetStyle("Label"));
@@ -181,7 +181,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//fifth row
-		if (currentScore == 5)
+		if (currentScoreRow == 5)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.44f, textLabelWidth, textLabelHeight), "5", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.44f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score05"), skinCurrentScore.GetStyle("Label"));
@@ -193,7 +193,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//sixth row
-		if (currentScore == 6)
+		if (currentScoreRow == 6)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.50f, textLabelWidth, textLabelHeight), "6", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.50f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score06"), skinCurrentScore.GetStyle("Label"));
@@ -205,7 +205,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//seventh row
-		if (currentScore == 7)
+		if (currentScoreRow == 7)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.56f, textLabelWidth, textLabelHeight), "7", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.56f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score07"), skinCurrentScore.GetStyle("Label"));
@@ -217,7 +217,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//eighth row
-		if (currentScore == 8)
+		if (currentScoreRow == 8)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.62f, textLabelWidth, textLabelHeight), "8", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.62f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score08"), skinCurrentScore.GetStyle("Label"));
@@ -229,7 +229,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//ninth row
-		if (currentScore == 9)
+		if (currentScoreRow == 9)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.68f, textLabelWidth, textLabelHeight), "9", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.68f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score09"), skinCurrentScore.GetStyle("Label"));
@@ -241,7 +241,7 @@ public class Scores : MonoBehaviour {
 		}
 		
 		//tenth row
-		if (currentScore == 10)
+		if (currentScoreRow == 10)
 		{
 			GUI.Label(new Rect(textFirstRowLabelPositionX, screen_height * 0.74f, textLabelWidth, textLabelHeight), "10", skinCurrentScore.GetStyle("Label"));
 			GUI.Label(new Rect(textSecondRowLabelPositionX, screen_height * 0.74f, textLabelWidth, textLabelHeight), "" + PlayerPrefs.GetInt("score10"), skinCurrentScore.GetStyle("Label"));
